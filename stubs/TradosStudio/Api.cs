@@ -82,7 +82,8 @@ namespace Sdl.ProjectAutomation.Core
         public LocalFileState LocalFileState => !File.Exists(LocalFilePath) ? LocalFileState.Missing : mOutOfDate ? LocalFileState.OutOfDate : LocalFileState.None;
 
         /// <summary>
-        /// The ids of the file's segments, read from its .sdlxliff (none for a native file).
+        /// The file's segments (sdl:seg, with their id and confirmation), read from its .sdlxliff;
+        /// none for a native file.
         /// </summary>
         internal IEnumerable<XElement> Segments
         {
