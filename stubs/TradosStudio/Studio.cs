@@ -96,7 +96,7 @@ namespace TradosStudio
                         return lArgs.Length + " project(s) selected";
                     case "files":
                         mApplication.GetController<FilesController>().SelectedFiles = lArgs.Select(a =>
-                            Projects.CurrentProject.Files.First(f => f.LocalFilePath.EndsWith(a.Replace('\\', '/')))).ToArray();
+                            Projects.CurrentProject.Files.First(f => f.LocalFilePath.EndsWith(a))).ToArray();
                         return lArgs.Length + " file(s) selected";
                     case "run":
                         Type lAction = mPlugin.GetTypes().First(t => t.GetCustomAttribute<ActionAttribute>()?.Id == lArgs[0]);
