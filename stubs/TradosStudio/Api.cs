@@ -361,8 +361,6 @@ namespace Sdl.TranslationStudioAutomation.IntegrationApi
 
         public Document ActiveDocument { get; private set; }
 
-        internal bool IsActive { get; private set; }
-
         public void Open(ProjectFile aFile, EditingMode aMode)
         {
             Documents.Add(new Document(aFile, aMode));
@@ -374,7 +372,12 @@ namespace Sdl.TranslationStudioAutomation.IntegrationApi
         /// </summary>
         public void Open(string aFilePath) => Open(new ProjectFile(aFilePath, null, FileRole.Translatable, false, false), EditingMode.Translation);
 
-        public void Activate() => IsActive = true;
+        /// <summary>
+        /// Brings the editor view to the front; the stand-in has only the one window.
+        /// </summary>
+        public void Activate()
+        {
+        }
 
         public void Activate(Document aDocument)
         {
