@@ -75,6 +75,10 @@ namespace RennoDex.Xbench.Agent
             }
             catch
             {
+                if (lHost != null)
+                {
+                    lHost.Abort();
+                }
                 lHost = null; 
             }
             return lHost;

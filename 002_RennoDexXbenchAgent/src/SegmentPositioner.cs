@@ -196,6 +196,8 @@ namespace RennoDex.Xbench.Agent
             }
             catch
             {
+                if (lHost != null)
+                    lHost.Abort();
                 lHost = null;
             }
             return lHost;

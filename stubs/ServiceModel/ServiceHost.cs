@@ -49,10 +49,23 @@ namespace System.ServiceModel
         }
 
         /// <summary>
-        /// Throws, as WCF does, while another host serves the address.
+        /// Throws, as WCF does, while another host serves the address: under Mono a second server
+        /// would take the address's socket over.
         /// </summary>
         public void Open()
         {
+            using (var lProbe = new NamedPipeClientStream(".", mPipeName))
+            {
+                try
+                {
+                    lProbe.Connect(100);
+                }
+                catch (TimeoutException)
+                {
+                }
+                if (lProbe.IsConnected)
+                    throw new InvalidOperationException("Another host serves " + mPipeName);
+            }
             mListener = new NamedPipeServerStream(mPipeName, PipeDirection.InOut, 1);
             new Thread(Serve) { IsBackground = true }.Start();
         }
@@ -95,6 +108,18 @@ namespace System.ServiceModel
             {
                 mClosed = true;
                 mListener.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Stops at once, also a host whose Open failed.
+        /// </summary>
+        public void Abort()
+        {
+            lock (this)
+            {
+                mClosed = true;
+                mListener?.Dispose();
             }
         }
     }
