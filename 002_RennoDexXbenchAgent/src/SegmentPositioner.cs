@@ -102,8 +102,6 @@ namespace RennoDex.Xbench.Agent
                             lEC.ActiveDocument.SetActiveSegmentPair(lFile, largs[2], true);
                     } catch { }
                 }
-
-                return;
             });
 
             lasyncTask.Start(_uiContext);
@@ -140,17 +138,17 @@ namespace RennoDex.Xbench.Agent
         private static bool ActivateDocumentIfAlreadyOpen(string aFileName, ref int aSegmentOffset)
         {
             var lEC = HelpersPool.GetEditorController();
-            foreach (var l in lEC.GetDocuments())
+            foreach (var lDocument in lEC.GetDocuments())
             {
                 aSegmentOffset = 0;
 
-                foreach (var f in l.Files)
+                foreach (var f in lDocument.Files)
                 {
                     if (f.LocalFilePath.Equals(aFileName))
                     {
                         // The editor view is activated before the document inside it.
                         lEC.Activate();
-                        lEC.Activate(l);
+                        lEC.Activate(lDocument);
                         return true;
                     }
                     aSegmentOffset += f.ConfirmationStatistics.Total.Segments;
@@ -179,6 +177,8 @@ namespace RennoDex.Xbench.Agent
     /// </summary>
     public class Worker
     {
+        // Volatile is used as hint to the compiler that this data
+        // member will be accessed by multiple threads.
         private volatile bool _shouldStop;
 
         /// <summary>
@@ -206,45 +206,42 @@ namespace RennoDex.Xbench.Agent
         // This method will be called when the thread is started.
         public void DoWork()
         {
-            string lProcessId;
+            string lSessionId;
             try
             {
-                lProcessId = Process.GetCurrentProcess().SessionId.ToString();
+                lSessionId = Process.GetCurrentProcess().SessionId.ToString();
             }
             catch
             {
-                lProcessId = "NOSID";
+                lSessionId = "NOSID";
             }
-            string lSeverURI = "net.pipe://localhost/XbenchAgent/" + lProcessId;
+            string lServerURI = "net.pipe://localhost/XbenchAgent/" + lSessionId;
             string lEndPointName = "PipeXbenchPosition";
 
-            ServiceHost aServiceHost = TryToOpenServiceHost(lSeverURI, lEndPointName);
+            ServiceHost lServiceHost = TryToOpenServiceHost(lServerURI, lEndPointName);
             // Sleeps in 1 s steps, so a stop request is seen within about a second. A failed open
             // is retried every 30 s.
             while (!_shouldStop)
             {
-                if (aServiceHost != null)
+                if (lServiceHost != null)
                     Thread.Sleep(1000);
                 else
                 {
                     for (int i = 0; !_shouldStop && i < 30; i++)
                         Thread.Sleep(1000);
-                    aServiceHost = TryToOpenServiceHost(lSeverURI, lEndPointName);
-                    if (aServiceHost != null)
+                    lServiceHost = TryToOpenServiceHost(lServerURI, lEndPointName);
+                    if (lServiceHost != null)
                         while (!_shouldStop)
                             Thread.Sleep(1000);
                 }
-            };
-            if (aServiceHost != null)
-                aServiceHost.Close();
+            }
+            if (lServiceHost != null)
+                lServiceHost.Close();
         }
 
         public void RequestStop()
         {
             _shouldStop = true;
         }
-
-        // Volatile is used as hint to the compiler that this data
-        // member will be accessed by multiple threads.
     }
 }
