@@ -14,34 +14,34 @@ namespace RennoDex.Xbench.Agent
     {
         protected override void Execute()
         {
-            FilesController aController = HelpersPool.GetFilesController();
+            FilesController lController = HelpersPool.GetFilesController();
 
-            ProjectFile[] aFiles = aController.SelectedFiles.ToArray();
+            ProjectFile[] lFiles = lController.SelectedFiles.ToArray();
 
-            bool aConfirmation = false;
+            bool lChooseLanguage = false;
             // The first selected file sets the scope: a target file limits the check to its
             // language's files.
-            if (aFiles.Length != 0)
+            if (lFiles.Length != 0)
             {
-                if (!aFiles[0].IsSource)
+                if (!lFiles[0].IsSource)
                 {
-                    aFiles = aController.CurrentProject.GetTargetLanguageFiles(aFiles[0].Language);
+                    lFiles = lController.CurrentProject.GetTargetLanguageFiles(lFiles[0].Language);
                 }
                 else
                 {
                     // A source file widens the scope to every target language, the same as an
                     // empty selection.
-                    aFiles = aController.CurrentProject.GetTargetLanguageFiles();
-                    // Confirmation is requested only when all target languages are included.
-                    aConfirmation = true;
+                    lFiles = lController.CurrentProject.GetTargetLanguageFiles();
+                    // The language choice is offered only when all target languages are included.
+                    lChooseLanguage = true;
                 }
             }
             else
             {
-                aFiles = aController.CurrentProject.GetTargetLanguageFiles();
-                aConfirmation = true;
+                lFiles = lController.CurrentProject.GetTargetLanguageFiles();
+                lChooseLanguage = true;
             }
-            HelpersPool.CreateXbenchProjectFile(aController.CurrentProject, aFiles, aConfirmation);
+            HelpersPool.CreateXbenchProjectFile(lController.CurrentProject, lFiles, lChooseLanguage);
         }
     }
 }

@@ -18,10 +18,10 @@ namespace RennoDex.Xbench.Agent
     {
         protected override void Execute()
         {
-            ProjectsController aController = HelpersPool.GetProjectsController();
+            ProjectsController lController = HelpersPool.GetProjectsController();
 
             //Sanity check
-            if (aController.SelectedProjects.ToArray().Length != 1)
+            if (lController.SelectedProjects.ToArray().Length != 1)
             {
                 // Also shown when nothing is selected, because zero fails the same count check.
                 MessageBox.Show("You must select one and only one project.");
@@ -29,7 +29,7 @@ namespace RennoDex.Xbench.Agent
             }
 
             // The guard above leaves exactly one selected project, so index 0 is that project.
-            HelpersPool.QAProject(aController.SelectedProjects.ToArray()[0]);
+            HelpersPool.QAProject(lController.SelectedProjects.ToArray()[0]);
         }
     }
 }

@@ -17,22 +17,22 @@ namespace RennoDex.Xbench.Agent
     {
         protected override void Execute()
         {
-            FilesController aController = HelpersPool.GetFilesController();
+            FilesController lController = HelpersPool.GetFilesController();
 
-            ProjectFile[] aFiles = aController.SelectedFiles.ToArray();
+            ProjectFile[] lFiles = lController.SelectedFiles.ToArray();
             // An empty selection returns quietly, with no message.
-            if (aFiles.Length == 0) return;
+            if (lFiles.Length == 0) return;
             // Only the first file's IsSource is tested; the rest of the selection is passed on as
             // is.
-            if (aFiles[0].IsSource)
+            if (lFiles[0].IsSource)
             {
                 MessageBox.Show("You must select a target language file, not a source language file.");
                 return;
             }
 
-            // false skips the confirmation that the all-languages path in the project command asks
-            // for.
-            HelpersPool.CreateXbenchProjectFile(aController.CurrentProject, aFiles, false);
+            // false skips the language choice that the all-languages path in the project command
+            // offers.
+            HelpersPool.CreateXbenchProjectFile(lController.CurrentProject, lFiles, false);
         }
     }    
 }
