@@ -107,20 +107,13 @@ namespace System.ServiceModel
             lock (this)
             {
                 mClosed = true;
-                mListener.Dispose();
+                mListener?.Dispose();
             }
         }
 
         /// <summary>
-        /// Stops at once, also a host whose Open failed.
+        /// Stops at once, as Close does; also safe on a host whose Open failed.
         /// </summary>
-        public void Abort()
-        {
-            lock (this)
-            {
-                mClosed = true;
-                mListener?.Dispose();
-            }
-        }
+        public void Abort() => Close();
     }
 }
